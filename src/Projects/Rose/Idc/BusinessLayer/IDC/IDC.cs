@@ -71,7 +71,7 @@ namespace Rose.Idc.BusinessLayer
                 Entity.CreationDate = DateTime.Now;
             if (this.Entity.CreationUserID == 0)
                 this.Entity.CreationUserID = Common.BusinessLayer.User.UserManager.GetCurrentUser().ID;
-            AddToEntityCollection(this.Entity.TIDCDistributions, distributions.Cast<DomainEntity<ROSEDBIdcEntities, TIDCDistribution>>().ToList(), ref errors);
+            AddToEntityCollection(this.Entity.TIDCDistributions, IDCDistributions.Cast<DomainEntity<ROSEDBIdcEntities, TIDCDistribution>>().ToList(), ref errors);
         }
     }
 }

@@ -1,0 +1,10 @@
+using System;
+
+namespace Rose.Common.DataAccessLayer
+{
+    public interface IEntity
+    {
+        int ID { get; }
+        DateTime CreationDate { get; }
+    }
+}
