@@ -4,7 +4,7 @@ namespace Rose.Common.BusinessLayer.Enums
 
     public enum IDCStatusType { ArchiveToSupplier = 1 }
 
-    public enum IDCStatus { ArchiveToSupplier = IDCStatusType.ArchiveToSupplier }
+    public enum IDCStatus { ArchiveToSupplier = (int)IDCStatusType.ArchiveToSupplier }
 
     public enum IDCResponseStatus { }
 
