@@ -9,8 +9,7 @@ namespace Rose.Idc.BusinessLayer
 
         internal static AutoIDC Make(ROSEDBIdcEntities context)
         {
-            var item = new AutoIDC(context, null);
-            return item;
+            return new AutoIDC(context, null);
         }
 
 

@@ -19,8 +19,7 @@ namespace Rose.Idc.BusinessLayer
 
         internal static IDC Make(ROSEDBIdcEntities context)
         {
-            var temp = new IDC(context, null);
-            return temp;
+            return new IDC(context, null);
         }
 
         internal static IDC Make(ROSEDBIdcEntities context, Rose.Common.DataAccessLayer.IEntity entity
@@ -28,10 +27,10 @@ namespace Rose.Idc.BusinessLayer
         {
             if (entity == null)
                 return null;
-            var temp = new IDC(context, entity, entityProp);
-            if (temp.Entity == null)
+            var item = new IDC(context, entity, entityProp);
+            if (item.Entity == null)
                 return null;
-            return temp;
+            return item;
         }
 
 

@@ -9,7 +9,6 @@ namespace Rose.Idc.BusinessLayer
 {
     public class IdcManager : BaseManager<ROSEDBIdcEntities>
     {
-        ROSEDBIdcEntities ctx = new ROSEDBIdcEntities();
         public IdcManager() : base(new ROSEDBIdcEntities())
         {
 
@@ -22,53 +21,37 @@ namespace Rose.Idc.BusinessLayer
 
         public IDC GetEntityIdc(int entityId, int type) //type  1 : Document , 2: Supplier
         {
-            var result = Context.TIDCs.Where(m => m.EntityID == entityId && m.EntityType == type).ToList().Select(a => IDC.Make(Context, a)).FirstOrDefault();
-            return result;
+            return Context.TIDCs.Where(m => m.EntityID == entityId && m.EntityType == type).ToList().Select(a => IDC.Make(Context, a)).FirstOrDefault();
         }
 
         public List<IDCDistribution> GetIdcDistributions(int idcId)
         {
-            var result = Context.TIDCDistributions.Where(m => m.IDCID == idcId).ToList().Select(a => IDCDistribution.Make(Context, a.TIDC, a)).ToList();
-
-            return result;
+            return Context.TIDCDistributions.Where(m => m.IDCID == idcId).ToList().Select(a => IDCDistribution.Make(Context, a.TIDC, a)).ToList();
         }
 
         public List<IDC> GetIDCCartable(Guid projectId, List<int> descipIds)
         {
-            List<IDC> idcDis = new List<IDC>();
-
-
-
-            idcDis = Context.TIDCDistributions.Where(x =>
+            return Context.TIDCDistributions.Where(x =>
                 x.TIDC.ProjectID == projectId && (x.TIDC.EntityType == (byte)EntityType.Document || x.TIDC.EntityType == (byte)EntityType.Supplier) &&
                 descipIds.Contains(x.DesciplineID) && x.TIDC.Status != (byte)IDCStatusType.ArchiveToSupplier && x.IsCompleted == false).OrderByDescending(p => p.TIDC.CreationDate).ToList().Select(x => IDC.Make(Context, x.TIDC)).ToList();
-
-            return idcDis;
         }
 
         public List<IDC> GetIDCCartable(Guid projectId, List<int> descipIds, int type)
         {
-            List<IDC> idcDis = new List<IDC>();
-            idcDis = Context.TIDCDistributions.Where(x =>
+            return Context.TIDCDistributions.Where(x =>
                 x.TIDC.ProjectID == projectId && x.TIDC.EntityType == type &&
                 descipIds.Contains(x.DesciplineID) && x.TIDC.Status != (byte)IDCStatusType.ArchiveToSupplier && x.IsCompleted == false).OrderByDescending(p => p.TIDC.CreationDate).ToList().Select(x => IDC.Make(Context, x.TIDC)).ToList();
-
-            return idcDis;
         }
 
         public List<IDC> GetVendorOfferIDC(Guid projectId, List<int> descipIds)
         {
-            List<IDC> idcDis = new List<IDC>();
-            idcDis = Context.TIDCDistributions.Where(x => x.TIDC.ProjectID == projectId && (x.TIDC.EntityType == (byte)EntityType.Document || x.TIDC.EntityType == (byte)EntityType.Supplier) &&
+            return Context.TIDCDistributions.Where(x => x.TIDC.ProjectID == projectId && (x.TIDC.EntityType == (byte)EntityType.Document || x.TIDC.EntityType == (byte)EntityType.Supplier) &&
                 (descipIds.Count == 0 || descipIds.Contains(x.DesciplineID) || descipIds.Contains(x.TIDC.DesciplineID))).ToList().GroupBy(x => x.TIDC).Select(x => IDC.Make(Context, x.Key)).OrderByDescending(p => p.CreationDate).ToList();
-            return idcDis;
         }
 
         public List<IDC> GetIDCByType(Guid projectId, List<int> descipIds, EntityType type)
         {
-            List<IDC> idcDis = new List<IDC>();
-            idcDis = Context.TIDCDistributions.Where(x => x.TIDC.ProjectID == projectId && x.TIDC.EntityType == (byte)type && (descipIds.Count == 0 || descipIds.Contains(x.DesciplineID) || descipIds.Contains(x.TIDC.DesciplineID))).ToList().GroupBy(x => x.TIDC).Select(x => IDC.Make(Context, x.Key)).OrderByDescending(p => p.CreationDate).ToList();
-            return idcDis;
+            return Context.TIDCDistributions.Where(x => x.TIDC.ProjectID == projectId && x.TIDC.EntityType == (byte)type && (descipIds.Count == 0 || descipIds.Contains(x.DesciplineID) || descipIds.Contains(x.TIDC.DesciplineID))).ToList().GroupBy(x => x.TIDC).Select(x => IDC.Make(Context, x.Key)).OrderByDescending(p => p.CreationDate).ToList();
         }
 
         public Dictionary<int, int> GetAutoIdc(string docNo)
