@@ -64,23 +64,23 @@ namespace Rose.Idc.BusinessLayer
                 if (autoIDC != null)
                 {
                     if (autoIDC.HVAC.HasValue)
-                        resultList.Add((int)DesciplineType.HVAC, (int)autoIDC.HVAC.Value);
+                        resultList.Add((int)DesciplineType.HVAC, autoIDC.HVAC.Value);
                     if (autoIDC.Civil.HasValue)
-                        resultList.Add((int)DesciplineType.Civil, (int)autoIDC.Civil.Value);
+                        resultList.Add((int)DesciplineType.Civil, autoIDC.Civil.Value);
                     if (autoIDC.Electrical.HasValue)
-                        resultList.Add((int)DesciplineType.Electrical, (int)autoIDC.Electrical.Value);
+                        resultList.Add((int)DesciplineType.Electrical, autoIDC.Electrical.Value);
                     if (autoIDC.Instrument.HasValue)
-                        resultList.Add((int)DesciplineType.Instrument, (int)autoIDC.Instrument.Value);
+                        resultList.Add((int)DesciplineType.Instrument, autoIDC.Instrument.Value);
                     if (autoIDC.MechanicalFix.HasValue)
-                        resultList.Add((int)DesciplineType.MechanicalFix, (int)autoIDC.MechanicalFix.Value);
+                        resultList.Add((int)DesciplineType.MechanicalFix, autoIDC.MechanicalFix.Value);
                     if (autoIDC.MechanicalRotary.HasValue)
-                        resultList.Add((int)DesciplineType.MechanicalRotary, (int)autoIDC.MechanicalRotary.Value);
+                        resultList.Add((int)DesciplineType.MechanicalRotary, autoIDC.MechanicalRotary.Value);
                     if (autoIDC.Piping.HasValue)
-                        resultList.Add((int)DesciplineType.Piping, (int)autoIDC.Piping.Value);
+                        resultList.Add((int)DesciplineType.Piping, autoIDC.Piping.Value);
                     if (autoIDC.Process.HasValue)
-                        resultList.Add((int)DesciplineType.Process, (int)autoIDC.Process.Value);
+                        resultList.Add((int)DesciplineType.Process, autoIDC.Process.Value);
                     if (autoIDC.Safety.HasValue)
-                        resultList.Add((int)DesciplineType.Safety, (int)autoIDC.Safety.Value);
+                        resultList.Add((int)DesciplineType.Safety, autoIDC.Safety.Value);
                 }
             }
             return resultList;
