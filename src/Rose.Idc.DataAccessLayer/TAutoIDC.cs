@@ -20,6 +20,6 @@ namespace Rose.Idc.DataAccessLayer
         public byte? Process { get; set; }
         public byte? Safety { get; set; }
 
-        public DateTime CreationDate { get { return DateTime.Now; } set { value = DateTime.Now; } }
+        public DateTime CreationDate { get { return DateTime.Now; } set { } }
     }
 }
