@@ -60,9 +60,9 @@ namespace Rose.Idc.Example
                 Console.WriteLine($"GetAutoIdc({SampleData.DocNo}): {(DesciplineType)pair.Key} = {pair.Value}");
         }
 
-        static void Print(string job, List<IDC> idcs)
+        static void Print(string query, List<IDC> idcs)
         {
-            Console.WriteLine($"{job}: [{string.Join(", ", idcs.Select(i => $"IDC {i.ID} ({i.EntityType} {i.EntityID})"))}]");
+            Console.WriteLine($"{query}: [{string.Join(", ", idcs.Select(i => $"IDC {i.ID} ({i.EntityType} {i.EntityID})"))}]");
         }
     }
 }

@@ -7,7 +7,7 @@ using System.Threading;
 
 namespace Rose.Idc.Example
 {
-    // The example's database (idc.db beside the program), made from Schema.sql with the reference rows the jobs read.
+    // The example's database (idc.db beside the program), made from Schema.sql with the reference rows IdcManager reads.
     public static class SampleData
     {
         public const string DocNo = "DOC-001";
